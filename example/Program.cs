@@ -31,23 +31,22 @@ while (!activity.IsFinishing && (line = Console.ReadLine()) != null)
             Console.WriteLine("tap, back or wait");
             continue;
     }
-    PrintScreen();
-}
-if (activity.IsFinishing)
-{
-    Console.WriteLine("The app is closed.");
+    if (activity.IsFinishing)
+    {
+        Console.WriteLine("The app is closed.");
+    }
+    else
+    {
+        PrintScreen();
+    }
 }
 
 static IEnumerable<Element> ShownViews() => Tree(((NavigationPage)Application.Current.MainPage).CurrentPage);
 
 static IEnumerable<Element> Tree(Element element) => ((IElementController)element).LogicalChildren.SelectMany(Tree).Prepend(element);
 
-void PrintScreen()
+static void PrintScreen()
 {
-    if (activity.IsFinishing)
-    {
-        return;
-    }
     Console.WriteLine("--- screen");
     foreach (Element view in ShownViews())
     {

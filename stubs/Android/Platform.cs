@@ -21,10 +21,7 @@ namespace Xamarin.Forms
         {
         }
     }
-}
 
-namespace Xamarin.Forms
-{
     public static class Forms
     {
         public static void Init(Context activity, Bundle bundle)

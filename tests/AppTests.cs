@@ -83,6 +83,7 @@ public class AppTests
         _activity.OnBackPressed();
         Assert.True(_activity.IsFinishing);
         MainLoop.Turn();
+        Assert.True(CrossMTAdmob.Current.IsRewardedVideoLoaded());
         CrossMTAdmob.Current.ShowRewardedVideo();
         Assert.IsType<RewardReadyPage>(Shown);
     }

@@ -23,8 +23,7 @@ namespace earnmoney
             CrossMTAdmob.Current.LoadRewardedVideo("YOUR_REWARDED_AD_UNIT_ID", null);
             // The banner is added in code after InitializeComponent, because rootLayout is only
             // set then. Adding it last puts it below the frame.
-            var m = new Controls.AdControlView { AdUnitId = "YOUR_BANNER_AD_UNIT_ID" };
-            this.rootLayout.Children.Add(m);
+            this.rootLayout.Children.Add(new Controls.AdControlView { AdUnitId = "YOUR_BANNER_AD_UNIT_ID" });
         }
         protected override void OnAppearing()
         {

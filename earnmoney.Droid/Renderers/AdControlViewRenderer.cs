@@ -31,8 +31,7 @@ namespace earnmoney.Droid.Renderers
                     AdUnitId = Element.AdUnitId,
                 };
 
-                AdRequest.Builder adRequestBuilder = new AdRequest.Builder();
-                adView.LoadAd(adRequestBuilder.Build());
+                adView.LoadAd(new AdRequest.Builder().Build());
                 // Sets the shared view's height from the screen size so the Forms layout reserves
                 // room for the banner.
                 e.NewElement.HeightRequest = GetSmartBannerDpHeight();
